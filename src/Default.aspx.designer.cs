@@ -1,0 +1,6 @@
+namespace SilverlightApplication6.Web {
+
+    public partial class _Default {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
