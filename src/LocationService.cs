@@ -16,8 +16,8 @@ namespace SilverlightApplication6.Web {
         /// <summary>
         /// Description stays null until set, as in GetLocations through an object initializer.
         /// </summary>
-        public LocationData(double latutude, double longitude) {
-            Latitude = latutude;
+        public LocationData(double latitude, double longitude) {
+            Latitude = latitude;
             Longitude = longitude;
         }
 
